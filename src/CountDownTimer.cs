@@ -1,0 +1,60 @@
+using System;
+using System.Collections;
+using UnityEngine.UI;
+using UnityEngine;
+using UnityScript.Lang;
+using Boo.Lang.Runtime;
+
+/// <summary>
+/// currentTime is copied from allowedTime only here, at construction, so with the default it starts
+/// at 4.
+/// </summary>
+[Serializable]
+public class CountDownTimer : MonoBehaviour
+{
+    private Text textfield;
+    public int allowedTime;
+    private int currentTime;
+    
+    public CountDownTimer()
+    {
+        this.allowedTime = 4;
+        this.currentTime = this.allowedTime;
+    }
+    
+    public virtual void Start()
+    {
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void Awake()
+    {
+        // Null if no child has a Text; UpdateTimerText needs this set before it runs.
+        this.textfield = (Text) this.GetComponentInChildren(typeof(Text));
+        this.UpdateTimerText();
+        this.StartCoroutine(this.TimerTick());
+    }
+    
+    public virtual void UpdateTimerText()
+    {
+        this.textfield.text = this.currentTime.ToString();
+    }
+    
+    public virtual IEnumerator TimerTick()
+    {
+        // Shows 4, 3, 2, 1, 0, one step per scaled second, and stops at zero.
+        while (this.currentTime > 0)
+        {
+            yield return new WaitForSeconds((float) 1);
+            this.currentTime--;
+            this.UpdateTimerText();
+        }
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

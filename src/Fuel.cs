@@ -1,0 +1,38 @@
+using System;
+using UnityScript.Lang;
+using UnityEngine;
+using Boo.Lang.Runtime;
+
+[Serializable]
+public class Fuel : MonoBehaviour
+{
+    public Texture fContainer;
+    public Texture fuelBar;
+    [NonSerialized]
+    public static float n;
+    
+    public Fuel()
+    {
+    }
+    
+    public virtual void Start()
+    {
+        // Static, so every Fuel shares this value and each Start resets it to full.
+        Fuel.n = (float)100;
+    }
+    
+    public virtual void Update()
+    {
+    }
+    
+    public virtual void OnGUI()
+    {
+        GUI.DrawTexture(new Rect((float)Screen.width * 0.33f, (float)Screen.height * 0.01f, (float)Screen.width * 0.2f, (float)Screen.height * 0.13f), (Texture) this.fContainer);
+        // Bar width scales with n: 100 gives 0.164 of screen width, 50 gives 0.082.
+        GUI.DrawTexture(new Rect((float)Screen.width * 0.337f, (float)Screen.height * 0.02f, (float) Fuel.n * (float)Screen.width * 0.164f / 100, (float)Screen.height * 0.11f), (Texture)this.fuelBar);
+    }
+    
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System;
+
+/// <summary>
+/// Serialized as its index, so reordering members changes saved settings.
+/// </summary>
+[Serializable]
+public enum LensflareStyle34
+{
+    Ghosting,
+    Anamorphic,
+    Combined,
+}
