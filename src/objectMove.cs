@@ -96,7 +96,7 @@ public class objectMove : MonoBehaviour
     /// Downforce applies only while at least one wheel is grounded. Each child Wheel's collider
     /// must be a WheelCollider, or the cast throws.
     /// </summary>
-    public virtual void fixedUpdate()
+    public virtual void FixedUpdate()
     {
         bool flag = false;
         int num = 0;
