@@ -22,10 +22,8 @@ namespace UnityEngine
         /// <summary>Ends the current scene at once and builds level n; with no builder for it the scene stays empty.</summary>
         public static void LoadLevel(int index)
         {
-            foreach (var o in Host.objects)
-                o.destroyed = true;
-            Host.objects.Clear();
-            Host.components.Clear();
+            foreach (var o in Host.objects.ToList())
+                Object.Destroy(o);
             loadedLevel = index;
             if (Host.levels.TryGetValue(index, out var build))
                 build();
