@@ -6,8 +6,8 @@ using UnityScript.Lang;
 using Boo.Lang.Runtime;
 
 /// <summary>
-/// currentTime is copied from allowedTime only here, at construction, so with the default it starts
-/// at 4.
+/// currentTime is copied from allowedTime in Awake, after the engine has applied the value set in the
+/// editor; the default is 4.
 /// </summary>
 [Serializable]
 public class CountDownTimer : MonoBehaviour
@@ -32,6 +32,7 @@ public class CountDownTimer : MonoBehaviour
     
     public virtual void Awake()
     {
+        this.currentTime = this.allowedTime;
         // Null if no child has a Text; UpdateTimerText needs this set before it runs.
         this.textfield = (Text) this.GetComponentInChildren(typeof(Text));
         this.UpdateTimerText();

@@ -44,7 +44,7 @@ using System;
 			var spinAngle = col.rpm / 60 * 360 * Time.deltaTime;            
 			accumSpinRotation *= Quaternion.Euler(spinAngle, 0, 0);         
 			wheelObject.transform.localRotation =
-				wheelObject.transform.localRotation * accumSpinRotation;
+				(steerable ? wheelObject.transform.localRotation : originalRotation) * accumSpinRotation;
 		}
     }
 }

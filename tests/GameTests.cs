@@ -1,5 +1,6 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 
 /// <summary>Plays the example's own scenes through its commands, as a player would.</summary>
@@ -49,6 +50,15 @@ public class GameTests
         Assert.Contains("rear left motor 0, brake 520", Play("axis Vertical 0", "key space", "run 0.02"));
         Assert.Contains("front left motor 116.7", Play("key", "touch 700 400", "run 0.02"));
         Assert.Contains("front left motor 0, brake 120", Play("touch 50 400", "run 0.02"));
+        Play("level 2", "touch", "wheels 60 true");
+        var rim = new GameObject("rim").transform;
+        Find<Wheel>("rear left").wheelObject = rim;
+        Play("run 6.1");
+        var turned = Quaternion.Euler(7.2f, 0, 0) * (rim.localRotation * Vector3.forward);
+        Play("run 0.02");
+        var spun = rim.localRotation * Vector3.forward;
+        Assert.Equal(turned.y, spun.y, 3);
+        Assert.Equal(turned.z, spun.z, 3);
     }
 
     [Fact]
@@ -140,6 +150,8 @@ public class GameTests
         Assert.Equal(0, Time.timeScale);
         Assert.Contains("countdown text text 0", Play("click 650 110", "run 4"));
         Assert.Equal(1, Time.timeScale);
+        new CountDownTimer { gameObject = GameObject.Find("countdown"), allowedTime = 2 }.Awake();
+        Assert.Equal("2", Find<Text>("countdown").text);
     }
 
     [Fact]
