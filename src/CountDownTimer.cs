@@ -49,7 +49,7 @@ public class CountDownTimer : MonoBehaviour
         // Shows 4, 3, 2, 1, 0, one step per scaled second, and stops at zero.
         while (this.currentTime > 0)
         {
-            yield return new WaitForSeconds((float) 1);
+            yield return new WaitForSeconds(1);
             this.currentTime--;
             this.UpdateTimerText();
         }

@@ -29,29 +29,29 @@ public class GUIJs : MonoBehaviour
     public virtual void Awake()
     {
         // Each lookup is by scene object name; a missing object makes this line throw.
-        this.PlayButton = (GUITexture) GameObject.Find("gas").guiTexture;
-        this.soundOnButton = (GUITexture) GameObject.Find("Brake").guiTexture;
-        this.SoundOffButton = (GUITexture) GameObject.Find("left").guiTexture;
-        this.BackgroundButton = (GUITexture) GameObject.Find("right").guiTexture;
-        this.MoreGamesButton = (GUITexture) GameObject.Find("reverse").guiTexture;
-        this.Pause = (GUITexture) GameObject.Find("pause").guiTexture;
+        this.PlayButton = GameObject.Find("gas").guiTexture;
+        this.soundOnButton = GameObject.Find("Brake").guiTexture;
+        this.SoundOffButton = GameObject.Find("left").guiTexture;
+        this.BackgroundButton = GameObject.Find("right").guiTexture;
+        this.MoreGamesButton = GameObject.Find("reverse").guiTexture;
+        this.Pause = GameObject.Find("pause").guiTexture;
     }
     
     public virtual void OnGUI()
     {
         // Fixed pixel position, not scaled to screen size.
-        if (GUI.Button(new Rect((float) 640, (float) 100, (float) 80, (float) 20), "||"))
+        if (GUI.Button(new Rect(640, 100, 80, 20), "||"))
         {
             if (!this.paused)
             {
                 // A time scale of 0 freezes scaled time, which also stops timers driven by
                 // deltaTime or WaitForSeconds.
-                Time.timeScale = (float) 0;
+                Time.timeScale = 0;
                 this.paused = true;
             }
             else
             {
-                Time.timeScale = (float) 1;
+                Time.timeScale = 1;
                 this.paused = false;
             }
         }

@@ -27,7 +27,7 @@ public class GUItest : MonoBehaviour
     public virtual void OnGUI()
     {
         // Height uses screen width too, so these buttons stay square.
-        if (GUI.Button(new Rect((float) Screen.width - (float) Screen.width * 0.15f, (float) Screen.height * 0.74f, (float) Screen.width * 0.12f, (float) Screen.width * 0.12f), string.Empty, this.forwardTexture))
+        if (GUI.Button(new Rect(Screen.width - Screen.width * 0.15f, Screen.height * 0.74f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, this.forwardTexture))
         {
         }
         if (GUI.Button(new Rect(Screen.width * 0.04f, Screen.height * 0.74f, Screen.width * 0.12f, Screen.width * 0.12f), string.Empty, this.brakeTexture))

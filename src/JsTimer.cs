@@ -32,7 +32,7 @@ public class JsTimer : MonoBehaviour
         JsTimer.timer = this.timerLimit;
         AudioListener.pause = false;
         // Restores normal speed in case the previous scene was left paused.
-        Time.timeScale = (float)1;
+        Time.timeScale = 1;
 
     }
     
@@ -44,18 +44,18 @@ public class JsTimer : MonoBehaviour
             JsTimer.timer -= Time.deltaTime;
         }
         // The timer can overshoot slightly below 0 on the final frame.
-        if ((JsTimer.timer <= 0))
+        if (JsTimer.timer <= 0)
         {
-            MonoBehaviour.print((object) "You Lose!");
+            MonoBehaviour.print("You Lose!");
                 JsTimer.TimeOver = true;
         }
     }
     
     public virtual void OnGUI()
     {
-        GUI.DrawTexture(new Rect((float)Screen.width * 0.024f, (float)Screen.height * 0.02f, (float)Screen.width * 0.15f, (float)Screen.height * 0.09f), TimeLeft);
+        GUI.DrawTexture(new Rect(Screen.width * 0.024f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.height * 0.09f), TimeLeft);
         // "f0" rounds, so 69.6 seconds shows as 70.
-        GUI.Label(new Rect((float)Screen.width * 0.1f, (float)Screen.height * 0.025f, (float)Screen.width * 0.16f, (float)Screen.height * 0.09f), RuntimeServices.op_Addition(string.Empty, JsTimer.timer.ToString("f0")), this.Style);
+        GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.025f, Screen.width * 0.16f, Screen.height * 0.09f), RuntimeServices.op_Addition(string.Empty, JsTimer.timer.ToString("f0")), this.Style);
         // Fuel exactly 0 stops the timer but does not show this screen; only a negative value
         // does.
         if (JsTimer.TimeOver == true || !(Fuel.n >= 0))
@@ -68,18 +68,18 @@ public class JsTimer : MonoBehaviour
             }
             GUI.skin = this.skin;
             AudioListener.pause = true;
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.1f, (float)Screen.width * 0.6f, (float)Screen.height * 0.8f), this.LevelFailed);
-            if (GUI.Button(new Rect((float)Screen.width * 0.28f, (float)Screen.height * 0.45f, (float)Screen.width * 0.2f, (float)Screen.height * 0.24f), string.Empty, this.restart))
+            GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.1f, Screen.width * 0.6f, Screen.height * 0.8f), this.LevelFailed);
+            if (GUI.Button(new Rect(Screen.width * 0.28f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.24f), string.Empty, this.restart))
             {
                 Application.LoadLevel(Application.loadedLevel);
                 // Time scale and the static flag survive the reload, so both are reset here.
-                Time.timeScale = (float)1;
+                Time.timeScale = 1;
                 JsTimer.TimeOver = false;
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.54f, (float)Screen.height * 0.45f, (float)Screen.width * 0.2f, (float)Screen.height * 0.24f), string.Empty, this.menu))
+            if (GUI.Button(new Rect(Screen.width * 0.54f, Screen.height * 0.45f, Screen.width * 0.2f, Screen.height * 0.24f), string.Empty, this.menu))
             {
                 Application.LoadLevel(0);
-                Time.timeScale = (float)1;
+                Time.timeScale = 1;
                 JsTimer.TimeOver = false;
             }
         }

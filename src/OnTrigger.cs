@@ -24,6 +24,6 @@ using System;
 	/// </summary>
 	void OnTriggerExit(Collider other) 
 	{
-		(collider as Collider).enabled = false;
+		collider.enabled = false;
 	}
 }

@@ -40,7 +40,7 @@ using System;
 	}
 	void OnTriggerExit(Collider other) 
 	{
-		(collider as Collider).enabled = false;
+		collider.enabled = false;
 	}
 
 	void OnGUI()

@@ -27,7 +27,7 @@ using System;
 
 	void OnTriggerExit(Collider other) 
 	{
-		(collider as Collider).enabled = false;		
+		collider.enabled = false;		
 		// The collider is disabled first so the refill cannot fire again before destruction.
 		Destroy (gameObject);
 

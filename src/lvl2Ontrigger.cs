@@ -3,7 +3,7 @@ using System;
 
 [Serializable]public class lvl2Ontrigger : MonoBehaviour 
 {
-	public static int score = new int();
+	public static int score;
 	// Use this for initialization
 	void Start () 
 	{
@@ -27,6 +27,6 @@ using System;
 	/// </summary>
 	void OnTriggerExit(Collider other) 
 	{
-		(collider as Collider).enabled = false;
+		collider.enabled = false;
 	}
 }

@@ -84,14 +84,14 @@ public class lvl2finalpoint : MonoBehaviour
                 this.oneTime = false;
             }
             PauseMenu.isPaused = false;
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.2f, (float)Screen.height * 0.15f, (float)Screen.width * 0.62f, (float)Screen.height * 0.7f), this.LevelComplete);
-            GUI.DrawTexture(new Rect((float)Screen.width * 0.428f, (float)Screen.height * 0.4f, (float)Screen.width * 0.18f, (float)Screen.height * 0.11f), this.Ttime);
-            GUI.Label(new Rect((float)Screen.width * 0.53f, (float)Screen.height * 0.42f, (float)Screen.width * 0.16f, (float)Screen.height * 0.11f), RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(this.TScore).ToString()), this.Style);
-            if (GUI.Button(new Rect((float)Screen.width * 0.66f, (float)Screen.height * 0.65f, (float)Screen.width * 0.11f, (float)Screen.height * 0.15f), string.Empty, this.menu))
+            GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.15f, Screen.width * 0.62f, Screen.height * 0.7f), this.LevelComplete);
+            GUI.DrawTexture(new Rect(Screen.width * 0.428f, Screen.height * 0.4f, Screen.width * 0.18f, Screen.height * 0.11f), this.Ttime);
+            GUI.Label(new Rect(Screen.width * 0.53f, Screen.height * 0.42f, Screen.width * 0.16f, Screen.height * 0.11f), RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(this.TScore).ToString()), this.Style);
+            if (GUI.Button(new Rect(Screen.width * 0.66f, Screen.height * 0.65f, Screen.width * 0.11f, Screen.height * 0.15f), string.Empty, this.menu))
             {
                 Application.LoadLevel(0);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.24f, (float)Screen.height * 0.65f, (float)Screen.width * 0.11f, (float)Screen.height * 0.15f), string.Empty, this.restart))
+            if (GUI.Button(new Rect(Screen.width * 0.24f, Screen.height * 0.65f, Screen.width * 0.11f, Screen.height * 0.15f), string.Empty, this.restart))
             {
                 Application.LoadLevel(Application.loadedLevel);
                 // Reset to normal speed so the reloaded level does not keep a changed time scale.
