@@ -82,12 +82,12 @@ using System;
 
 			if(grounded) {
             
-				Vector3 b = new Vector3(0, 0, 0);                    
+				Vector3 force = new Vector3(0, 0, 0);                    
 				// Downforce grows with speed^1.2, e.g. 20 m/s gives about -18.2. Max caps it at
 				// -70 because the values are negative.
-				b.y = - Mathf.Pow(rigidbody.velocity.magnitude, 1.2f) * downPressureFactor;
-				b.y = Mathf.Max(b.y, -70);                          
-				rigidbody.AddForce(b, ForceMode.Acceleration);
+				force.y = - Mathf.Pow(rigidbody.velocity.magnitude, 1.2f) * downPressureFactor;
+				force.y = Mathf.Max(force.y, -70);                          
+				rigidbody.AddForce(force, ForceMode.Acceleration);
 			}
 			// Accelerate & break par unity keyboard lvl 3(for laptop)
 			var accelerate = Input.GetAxis("Vertical") * 0.99f + CarControleNitro.currentTorque * 0.029f;

@@ -98,20 +98,17 @@ public class objectMove : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        bool flag = false;
-        int num = 0;
-        Component[] wheels = this.wheels;
-        for (int length = wheels.Length; num < length; num++)
+        bool grounded = false;
+        foreach (Wheel wheel in this.wheels)
         {
-            Wheel wheel = (Wheel)wheels[num];
-            WheelCollider collider = (WheelCollider)wheel.collider;
-            if (collider.isGrounded)
+            WheelCollider col = (WheelCollider)wheel.collider;
+            if (col.isGrounded)
             {
-                flag = true;
+                grounded = true;
                 break;
             }
         }
-        if (flag)
+        if (grounded)
         {
             Vector3 force = new Vector3(0, 0, 0);
             // Grows as speed^1.2: at 10 units/s, 15.85 * 0.5 ≈ 7.9; the cap of 70 is reached near
