@@ -53,7 +53,7 @@ using System;
 
     void FixedUpdate()
     {
-		if(!showCountdown && !finalCheckpoint.LvlComplete && !JsTimer.TimeOver && Fuel.n > 0)
+		if(!showCountdown && !finalCheckpoint.LvlComplete && !JsTimer.TimeOver && Fuel.amount > 0)
 		{
 		// Converts m/s to km/h, e.g. 10 m/s * 3600 * 0.001 = 36 km/h.
 		var speed = rigidbody.velocity.magnitude * 3600 * 0.001f;
@@ -92,10 +92,10 @@ using System;
 			// Accelerate & break par unity keyboard lvl 3(for laptop)
 			var accelerate = Input.GetAxis("Vertical") * 0.99f + CarControleNitro.currentTorque * 0.029f;
 
-			if (Input.GetAxis ("Vertical") != 0 && Fuel.n > 0) {
+			if (Input.GetAxis ("Vertical") != 0 && Fuel.amount > 0) {
 				// Drains 2 units per second, so a refill to 100 lasts 50 s of throttle. Touch
 				// throttle can drain in the same step as well.
-				Fuel.n -= 2 * Time.deltaTime;
+				Fuel.amount -= 2 * Time.deltaTime;
 			}
 			// Android accelerate & Break
 			float motor 		= 0f;                                    
@@ -108,9 +108,9 @@ using System;
 					// Square button sized by screen width, so it stays square on any aspect ratio.
 					var accPos1 = new Rect (Screen.width - Screen.width * 0.15f, Screen.height * 0.74f, Screen.width * 0.12f, Screen.width * 0.12f);
 					
-					if (accPos1.Contains (curPos) && Fuel.n > 0) {
+					if (accPos1.Contains (curPos) && Fuel.amount > 0) {
 						accelerate = 1;
-						Fuel.n -= 2 * Time.deltaTime;
+						Fuel.amount -= 2 * Time.deltaTime;
 					}
 					
 					var brkPos1 = new Rect (Screen.width * 0.04f, Screen.height * 0.74f, Screen.width * 0.12f, Screen.width * 0.12f);

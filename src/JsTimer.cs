@@ -39,7 +39,7 @@ public class JsTimer : MonoBehaviour
     public virtual void Update()
     {
         // Uses scaled time, so pausing freezes the countdown; it also stops once fuel reaches 0.
-        if (!JsTimer.TimeOver && !finalCheckpoint.LvlComplete && !lvl2finalpoint.LvlComplete && Fuel.n > 0)
+        if (!JsTimer.TimeOver && !finalCheckpoint.LvlComplete && !lvl2finalpoint.LvlComplete && Fuel.amount > 0)
         {
             JsTimer.timer -= Time.deltaTime;
         }
@@ -58,7 +58,7 @@ public class JsTimer : MonoBehaviour
         GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.025f, Screen.width * 0.16f, Screen.height * 0.09f), RuntimeServices.op_Addition(string.Empty, JsTimer.timer.ToString("f0")), this.Style);
         // Fuel exactly 0 stops the timer but does not show this screen; only a negative value
         // does.
-        if (JsTimer.TimeOver == true || !(Fuel.n >= 0))
+        if (JsTimer.TimeOver == true || !(Fuel.amount >= 0))
         {
             // Writes "Over" just once per scene load, although this runs every GUI event.
             if (this.oneTime)

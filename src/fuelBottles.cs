@@ -20,7 +20,7 @@ using System;
 	void OnTriggerEnter(Collider other) 
 	{
 		// Sets the tank to 100 rather than adding, so extra pickups never overfill it.
-		Fuel.n = 100;
+		Fuel.amount = 100;
 		audio.clip = fuelSound;
 		audio.Play ();
 	}

@@ -46,7 +46,7 @@ public class GameTests
         Assert.Contains("rpm text 1526\trpm", driving);
         Assert.Contains("speedOMeterPointer (664, 96, 128, 128) turned 7.2", driving);
         Assert.Contains("car pitch 0.94", driving);
-        Assert.True(Fuel.n < 100);
+        Assert.True(Fuel.amount < 100);
         Assert.Contains("rear left motor 0, brake 520", Play("axis Vertical 0", "key space", "run 0.02"));
         Assert.Contains("front left motor 116.7", Play("key", "touch 700 400", "run 0.02"));
         Assert.Contains("front left motor 0, brake 120", Play("touch 50 400", "run 0.02"));
@@ -98,7 +98,7 @@ public class GameTests
         var restarted = Play("click 300 300", "run 0.04");
         Assert.DoesNotContain("LevelFailed", restarted);
         Assert.False(JsTimer.TimeOver);
-        Assert.Equal(100, Fuel.n);
+        Assert.Equal(100, Fuel.amount);
         Assert.True(JsTimer.timer > 69.9f);
         Play("run 70.1", "click 500 300", "run 0.02");
         Assert.Equal(0, Application.loadedLevel);
@@ -212,7 +212,7 @@ public class GameTests
     [Fact]
     public void NoInputOnceCompleteTimeOverOrOutOfFuel()
     {
-        foreach (var block in new System.Action[] { () => finalCheckpoint.LvlComplete = true, () => JsTimer.TimeOver = true, () => Fuel.n = 0 })
+        foreach (var block in new System.Action[] { () => finalCheckpoint.LvlComplete = true, () => JsTimer.TimeOver = true, () => Fuel.amount = 0 })
         {
             Play("level 2", "run 6.1", "wheels 300 true");
             block();
@@ -225,11 +225,11 @@ public class GameTests
     public void LevelFailedShowsBelowZeroFuelButNotAtZero()
     {
         Play("level 2", "run 0.02");
-        Fuel.n = 0;
+        Fuel.amount = 0;
         var timer = JsTimer.timer;
         Assert.DoesNotContain("LevelFailed", Play("run 1"));
         Assert.Equal(timer, JsTimer.timer);
-        Fuel.n = -0.01f;
+        Fuel.amount = -0.01f;
         Assert.Contains("LevelFailed", Play("run 0.02"));
     }
 
