@@ -6,11 +6,11 @@ using Boo.Lang.Runtime;
 [Serializable]
 public class GUIJs : MonoBehaviour
 {
-    public GUITexture PlayButton;
-    public GUITexture soundOnButton;
-    public GUITexture SoundOffButton;
-    public GUITexture BackgroundButton;
-    public GUITexture MoreGamesButton;
+    public GUITexture GasButton;
+    public GUITexture BrakeButton;
+    public GUITexture LeftButton;
+    public GUITexture RightButton;
+    public GUITexture ReverseButton;
     public GUITexture Pause;
     public bool paused;
     
@@ -29,11 +29,11 @@ public class GUIJs : MonoBehaviour
     public virtual void Awake()
     {
         // Each lookup is by scene object name; a missing object makes this line throw.
-        this.PlayButton = GameObject.Find("gas").guiTexture;
-        this.soundOnButton = GameObject.Find("Brake").guiTexture;
-        this.SoundOffButton = GameObject.Find("left").guiTexture;
-        this.BackgroundButton = GameObject.Find("right").guiTexture;
-        this.MoreGamesButton = GameObject.Find("reverse").guiTexture;
+        this.GasButton = GameObject.Find("gas").guiTexture;
+        this.BrakeButton = GameObject.Find("Brake").guiTexture;
+        this.LeftButton = GameObject.Find("left").guiTexture;
+        this.RightButton = GameObject.Find("right").guiTexture;
+        this.ReverseButton = GameObject.Find("reverse").guiTexture;
         this.Pause = GameObject.Find("pause").guiTexture;
     }
     
