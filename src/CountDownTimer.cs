@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using UnityEngine.UI;
 using UnityEngine;
-using UnityScript.Lang;
-using Boo.Lang.Runtime;
 
 /// <summary>
 /// currentTime is copied from allowedTime in Awake, after the engine has applied the value set in the

@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
 using System;
-using System.Runtime.CompilerServices;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class lvl2finalpoint : MonoBehaviour
@@ -86,7 +83,7 @@ public class lvl2finalpoint : MonoBehaviour
             PauseMenu.isPaused = false;
             GUI.DrawTexture(new Rect(Screen.width * 0.2f, Screen.height * 0.15f, Screen.width * 0.62f, Screen.height * 0.7f), this.LevelComplete);
             GUI.DrawTexture(new Rect(Screen.width * 0.428f, Screen.height * 0.4f, Screen.width * 0.18f, Screen.height * 0.11f), this.Ttime);
-            GUI.Label(new Rect(Screen.width * 0.53f, Screen.height * 0.42f, Screen.width * 0.16f, Screen.height * 0.11f), RuntimeServices.op_Addition(string.Empty, UnityBuiltins.parseInt(this.TScore).ToString()), this.Style);
+            GUI.Label(new Rect(Screen.width * 0.53f, Screen.height * 0.42f, Screen.width * 0.16f, Screen.height * 0.11f), "" + (int)this.TScore, this.Style);
             if (GUI.Button(new Rect(Screen.width * 0.66f, Screen.height * 0.65f, Screen.width * 0.11f, Screen.height * 0.15f), string.Empty, this.menu))
             {
                 Application.LoadLevel(0);
