@@ -53,7 +53,7 @@ public class JsTimer : MonoBehaviour
     {
         GUI.DrawTexture(new Rect(Screen.width * 0.024f, Screen.height * 0.02f, Screen.width * 0.15f, Screen.height * 0.09f), TimeLeft);
         // "f0" rounds, so 69.6 seconds shows as 70.
-        GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.025f, Screen.width * 0.16f, Screen.height * 0.09f), "" + JsTimer.timer.ToString("f0"), this.Style);
+        GUI.Label(new Rect(Screen.width * 0.1f, Screen.height * 0.025f, Screen.width * 0.16f, Screen.height * 0.09f), JsTimer.timer.ToString("f0"), this.Style);
         // Fuel exactly 0 stops the timer but does not show this screen; only a negative value
         // does.
         if (JsTimer.TimeOver == true || !(Fuel.amount >= 0))
